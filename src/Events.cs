@@ -377,7 +377,7 @@ public void LoadLetter(UnityEngine.Object ob)
 		} 
 		else if (StaticVariables.modeSelected == 3 && PlayerPrefs.GetInt("isPurchasedNumber") == 1) {
 			numberLockValue = 2;
-			while (numberLockValue < 11) {
+			while (numberLockValue < 10) {
 				int _temp = numberLockValue + 65;
 				char chartemp = (char)_temp;
 				if (GameObject.Find (chartemp + "-" + numberLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> () != null) {

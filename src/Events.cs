@@ -67,7 +67,7 @@ using UnityEngine.UI;
 
 
 		if (StaticVariables.modeSelected == 1) {
-			imageNumber = UnityEngine.Random.Range (2, 26);
+			imageNumber = UnityEngine.Random.Range (0, 26);
 			StartCoroutine ("getImage");
 		} else if (StaticVariables.modeSelected == 2) {
 			imageNumber = UnityEngine.Random.Range (0, 26);

@@ -19,7 +19,7 @@ public class SmoothCurve : MonoBehaviour{
 		pointsLength = arrayToCurve.Length;
 		
 		curvedLength = pointsLength * Mathf.RoundToInt(smoothness) - 1;
-		curvedPoints = new List<Vector3>(curvedLength);
+		curvedPoints = new List<Vector3>(curvedLength + 1);
 		
 		float t = 0.0f;
 		

@@ -22,6 +22,12 @@ public class SplashScript : MonoBehaviour
 	/// when this scene is entered again.
 	/// </summary>
 	public static bool melrovikAdsSdk_initialized = false;
+
+	/// <summary>
+	/// Static, so it survives scene reloads: the music object that the first Start kept. Coming back
+	/// here, the scene brings a fresh copy of it, which Find may return in its place.
+	/// </summary>
+	static GameObject bgMusic;
     
     void Start()
     {	
@@ -34,10 +40,14 @@ public class SplashScript : MonoBehaviour
 		// The music object is kept across scenes, so coming back here finds it still playing. The
 		// check stops it from restarting, and stops DontDestroyOnLoad from being applied a second
 		// time.
-		if(!GameObject.Find("bgMusic").GetComponent<AudioSource>().isPlaying)
+		if(bgMusic == null)
 		{
-			GameObject.Find("bgMusic").GetComponent<AudioSource>().Play();	
-			DontDestroyOnLoad(GameObject.Find("bgMusic"));
+			bgMusic = GameObject.Find("bgMusic");
+		}
+		if(!bgMusic.GetComponent<AudioSource>().isPlaying)
+		{
+			bgMusic.GetComponent<AudioSource>().Play();	
+			DontDestroyOnLoad(bgMusic);
 		}
     }
 

@@ -22,6 +22,8 @@ public class WritingTests {
 			Assert.NotNull(GameObject.Find("stars(Clone)"));
 			Play.NoException();
 		}
+		// The line's curve of no points is empty.
+		Assert.Empty(SmoothCurve.MakeSmoothCurve(new Vector3[0], 3));
 	}
 
 	[Fact]

@@ -357,7 +357,7 @@ public void LoadLetter(UnityEngine.Object ob)
 				int _temp = capitalLockValue + 65;
 				char chartemp = (char)_temp;
 				if (GameObject.Find (chartemp + "-" + capitalLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> () != null) {
-					SpriteRenderer ChildSprite = (SpriteRenderer)GameObject.Find (chartemp + "-" + capitalLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
+					SpriteRenderer ChildSprite = GameObject.Find (chartemp + "-" + capitalLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
 					ChildSprite.enabled = false;
 				}
 				capitalLockValue++;
@@ -369,7 +369,7 @@ public void LoadLetter(UnityEngine.Object ob)
 				int _temp = smallLockValue + 65;
 				char chartemp = (char)_temp;
 				if (GameObject.Find (chartemp + "-" + smallLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> () != null) {
-					SpriteRenderer ChildSprite = (SpriteRenderer)GameObject.Find (chartemp + "-" + smallLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
+					SpriteRenderer ChildSprite = GameObject.Find (chartemp + "-" + smallLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
 					ChildSprite.enabled = false;
 				}
 				smallLockValue++;
@@ -381,7 +381,7 @@ public void LoadLetter(UnityEngine.Object ob)
 				int _temp = numberLockValue + 65;
 				char chartemp = (char)_temp;
 				if (GameObject.Find (chartemp + "-" + numberLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> () != null) {
-					SpriteRenderer ChildSprite = (SpriteRenderer)GameObject.Find (chartemp + "-" + numberLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
+					SpriteRenderer ChildSprite = GameObject.Find (chartemp + "-" + numberLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
 					ChildSprite.enabled = false;
 				}
 				numberLockValue++;

@@ -84,22 +84,19 @@ using UnityEngine.UI;
 	IEnumerator getImage(){
 		if (StaticVariables.modeSelected == 1) {
 			yield return new WaitForSeconds (0);
-			int temp = imageNumber + 65;
-			ctemp = (char)temp;
+			ctemp = (char)(imageNumber + 65);
 			InvokeRepeating ("animate", 0.1f, 0.1f);
 
 		}
 		if (StaticVariables.modeSelected == 2) {
 			yield return new WaitForSeconds (0);
-			int temp = imageNumber + 65;
-			ctemp = (char)temp;
+			ctemp = (char)(imageNumber + 65);
 			InvokeRepeating ("smallAnimate", 0.1f, 0.1f);
 			
 		}
 		if (StaticVariables.modeSelected == 3) {
 			yield return new WaitForSeconds (0);
-			int temp = imageNumber + 65;
-			ctemp = (char)temp;
+			ctemp = (char)(imageNumber + 65);
 			InvokeRepeating ("numberAnimate", 0.1f, 0.1f);
 			
 		}
@@ -354,8 +351,7 @@ public void LoadLetter(UnityEngine.Object ob)
 		
 			capitalLockValue = 4;
 			while (capitalLockValue < 26) {
-				int _temp = capitalLockValue + 65;
-				char chartemp = (char)_temp;
+				char chartemp = (char)(capitalLockValue + 65);
 				if (GameObject.Find (chartemp + "-" + capitalLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> () != null) {
 					SpriteRenderer ChildSprite = GameObject.Find (chartemp + "-" + capitalLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
 					ChildSprite.enabled = false;
@@ -366,8 +362,7 @@ public void LoadLetter(UnityEngine.Object ob)
 		else if (StaticVariables.modeSelected == 2 && PlayerPrefs.GetInt("isPurchasedSmall") == 1) {
 			smallLockValue = 4;
 			while (smallLockValue < 26) {
-				int _temp = smallLockValue + 65;
-				char chartemp = (char)_temp;
+				char chartemp = (char)(smallLockValue + 65);
 				if (GameObject.Find (chartemp + "-" + smallLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> () != null) {
 					SpriteRenderer ChildSprite = GameObject.Find (chartemp + "-" + smallLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
 					ChildSprite.enabled = false;
@@ -378,8 +373,7 @@ public void LoadLetter(UnityEngine.Object ob)
 		else if (StaticVariables.modeSelected == 3 && PlayerPrefs.GetInt("isPurchasedNumber") == 1) {
 			numberLockValue = 2;
 			while (numberLockValue < 10) {
-				int _temp = numberLockValue + 65;
-				char chartemp = (char)_temp;
+				char chartemp = (char)(numberLockValue + 65);
 				if (GameObject.Find (chartemp + "-" + numberLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> () != null) {
 					SpriteRenderer ChildSprite = GameObject.Find (chartemp + "-" + numberLockValue).transform.GetChild (0).GetComponent<SpriteRenderer> ();
 					ChildSprite.enabled = false;
